@@ -1,0 +1,29 @@
+using Topshelf;
+using Topshelf.ServiceConfigurators;
+
+namespace SrvcSyncMobile
+{
+    static class ConfigureService2
+    {
+        static internal void Configure()
+        {
+            HostFactory.Run(configure =>
+            {
+                // Topshelf builds one MyService and maps service start and stop onto its Start and
+                // Stop methods.
+                configure.Service<MyService>(service =>
+                {
+                    service.ConstructUsing(s => new MyService());
+                    service.WhenStarted(s => s.Start());
+                    service.WhenStopped(s => s.Stop());
+                });
+                configure.RunAsLocalSystem();
+                // The service is registered under this name, which is also the process name that
+                // Start and Stop look for.
+                configure.SetServiceName("SyncMobileTELDEVIA");
+                configure.SetDisplayName("SyncMobileTELDEVIA");
+                configure.SetDescription("Aplicação de sincronismo do app Gallavex com o Suricato - Telemática");
+            });
+        }
+    }
+}

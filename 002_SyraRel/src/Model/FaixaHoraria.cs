@@ -1,0 +1,6 @@
+namespace SyraRel.Model
+{
+    class FaixaHoraria
+    {
+    }
+}

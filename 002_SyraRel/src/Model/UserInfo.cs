@@ -1,0 +1,9 @@
+namespace SyraRel.Model
+{
+    class UserInfo
+    {
+        public string Email;
+        public string Password;
+        public string chave;
+    }
+}

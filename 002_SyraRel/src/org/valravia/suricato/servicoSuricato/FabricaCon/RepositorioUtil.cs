@@ -1,0 +1,95 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Data.Common;
+using org.valravia.suricato.servicoSuricato.FabricaCon;
+
+namespace org.valravia.suricato.servicoSuricato.FabricaCon
+{
+    public class RepositorioUtil
+    {   
+        public static DateTime ObterDataServidor()
+        {
+            try
+            {             
+                StringBuilder sql = new StringBuilder();
+                
+                String providerName = Fabrica.obterProvider();
+                String sqlData = "";
+
+                // This compares against the exact string obterProvider returns, so both must
+                // change together.
+                if (providerName.Equals("System.Data.SqlClient"))
+                    sqlData = "SELECT GETDATE()";
+                else
+                    sqlData = "SELECT SYSDATE FROM DUAL";
+
+                // GetFactory throws if the provider name is not registered in the machine or
+                // application configuration.
+                DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
+                IDbConnection dbConnection = dbFactory.CreateConnection();
+                DbDataAdapter dda = dbFactory.CreateDataAdapter();
+
+                dbConnection.ConnectionString = Fabrica.getConexao();
+                dbConnection.Open();
+
+                IDbCommand dbCommand = dbConnection.CreateCommand();
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = sqlData;
+
+                // The value goes through ToString and back using the current culture, so it parses
+                // only because both steps use the same culture.
+                DateTime date = Convert.ToDateTime((dbCommand.ExecuteScalar().ToString()));
+                // The time of day is dropped, so the result is always midnight of the server date.
+                DateTime dt = new DateTime(date.Year, date.Month, date.Day);
+
+                return dt;
+
+            }
+            catch (Exception e)
+            {
+                // The rethrown exception is a plain Exception whose message holds the original
+                // type, message and stack trace. Callers cannot catch by the original type.
+                throw new Exception(e.ToString());
+            }
+        }
+
+        public static string ObterHoraServidor()
+        {
+            StringBuilder sql = new StringBuilder();
+
+            String providerName = Fabrica.obterProvider();
+            String sqlData = "";
+
+            if (providerName.Equals("System.Data.SqlClient"))
+            {
+                sqlData = "SELECT GETDATE()";
+            }
+            else
+            {
+                sqlData = "SELECT SYSDATE FROM DUAL";
+            }
+
+            DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
+            IDbConnection dbConnection = dbFactory.CreateConnection();
+            DbDataAdapter dda = dbFactory.CreateDataAdapter();
+
+            dbConnection.ConnectionString = Fabrica.getConexao();
+            dbConnection.Open();
+
+            IDbCommand dbCommand = dbConnection.CreateCommand();
+            dbCommand.CommandType = CommandType.Text;
+            dbCommand.CommandText = sqlData;
+
+            DateTime date = Convert.ToDateTime((dbCommand.ExecuteScalar().ToString()));
+
+            // The parts are not zero-padded, so 09:05 on the server comes back as "9:5".
+            string hora = date.Hour.ToString();
+            string min = date.Minute.ToString();
+            return hora + ":" + min;
+
+        }
+
+
+    }
+}
