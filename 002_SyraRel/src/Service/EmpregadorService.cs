@@ -22,6 +22,11 @@ namespace SyraRel.Service
         HttpClient cliente = new HttpClient();
         string api = Settings.Default.webapi;
 
+        public Empregador Get(string cnpj)
+        {
+            return GetAll().Result.Find(empregador => empregador.EmprCnpj == cnpj);
+        }
+
         public async Task<List<Empregador>> GetAll()
         {
             try
