@@ -1,0 +1,64 @@
+#!/usr/bin/env bash
+# ./run.sh test     installs what is missing, starts PostgreSQL and the stand-ins, builds, runs the tests
+# ./run.sh window   starts the sync window (002_SyraRel) in run/, under Xvfb when no display is set
+# ./run.sh service  starts the service host (001_SrvcSyncMobile) in run/, which starts SyraRel.exe there
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql >/dev/null
+fi
+
+# PostgreSQL stands in for the HR database: role, password and database as in 002_SyraRel/SsvrparConf.txt.
+service postgresql start >/dev/null
+psql_admin() { LANG=C su postgres -c "psql -qtAc \"$1\""; }
+[ "$(psql_admin "select 1 from pg_roles where rolname='syncmobile'")" = 1 ] || psql_admin "create role syncmobile login password 'syncmobile'"
+[ "$(psql_admin "select 1 from pg_database where datname='surienel'")" = 1 ] || psql_admin "create database surienel owner syncmobile"
+export PGPASSWORD=syncmobile PGOPTIONS="-c client_min_messages=warning"
+db() { psql -qtA -h 127.0.0.1 -U syncmobile -d surienel "$@"; }
+if [ "$(db -c "select 1 from pg_namespace where nspname='suricato'")" != 1 ]; then
+  db -v ON_ERROR_STOP=1 -f stubs/Database/schema.sql -f stubs/Database/seed.sql
+fi
+
+dotnet build -v q -nologo tests/SyraRel.Tests/SyraRel.Tests.csproj | grep -E "error|rror\(s\)" || true
+for stub in MobileApi SqlServer; do dotnet build -v q -nologo stubs/$stub/$stub.csproj | grep -E "error|rror\(s\)" || true; done
+
+# SQL Server stand-in: the framework's SqlClient reaches PostgreSQL through it.
+if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
+  mkdir -p run
+  nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll > run/sqlserver.log 2>&1 &
+  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+fi
+
+# The web API stand-in, at the address of the program's "webapi" setting.
+if ! curl -s -o /dev/null http://127.0.0.1:59975/; then
+  mkdir -p run
+  nohup dotnet stubs/MobileApi/bin/Debug/net10.0/MobileApi.dll --urls http://127.0.0.1:59975 \
+    --data stubs/MobileApi/data.json > run/mobileapi.log 2>&1 &
+  for _ in $(seq 50); do curl -s -o /dev/null http://127.0.0.1:59975/ && break; sleep 0.2; done
+fi
+
+# Both programs run from one folder, so the service's Process.Start("SyraRel.exe") finds the window.
+mkdir -p run
+cp -r 002_SyraRel/bin/Debug/net48/. 001_SrvcSyncMobile/bin/Debug/net48/. run/
+[ -f run/SsvrparConf.txt ] || cp 002_SyraRel/SsvrparConf.txt run/
+
+case "${1:-test}" in
+  test)
+    runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console" -path '*net48*' -name xunit.console.exe | head -1)
+    set +e
+    LANG=pt_BR.UTF-8 mono "$runner" tests/SyraRel.Tests/bin/Debug/net48/SyraRel.Tests.dll -noshadow -parallel none | tee run/tests.log
+    status=${PIPESTATUS[0]}
+    summary=$(grep -oE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' run/tests.log | tail -1)
+    read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"
+    echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, ${skipped} skipped"
+    [ "${total:-0}" -gt 0 ] && exit "$status" || exit 1 ;;
+  window)
+    cd run
+    if [ -n "${DISPLAY:-}" ]; then LANG=pt_BR.UTF-8 exec mono SyraRel.exe; else LANG=pt_BR.UTF-8 exec xvfb-run -a mono SyraRel.exe; fi ;;
+  service)
+    cd run
+    if [ -n "${DISPLAY:-}" ]; then LANG=pt_BR.UTF-8 exec mono SrvcSyncMobile.exe; else LANG=pt_BR.UTF-8 exec xvfb-run -a mono SrvcSyncMobile.exe; fi ;;
+esac
