@@ -229,8 +229,8 @@ namespace SyraRel.DAO
                     AddParameterWithValue(comm, "LAC", 0);
                     AddParameterWithValue(comm, "MCC", 0);
                     AddParameterWithValue(comm, "MNC", 0);
-                    AddParameterWithValue(comm, "INFORMCPF", ponto.InformCpf);
                     AddParameterWithValue(comm, "INFORMPIS", ponto.InformPis);
+                    AddParameterWithValue(comm, "INFORMCPF", ponto.InformCpf);
                     AddParameterWithValue(comm, "NSR", ponto.NSR);
                     AddParameterWithValue(comm, "CODICOLE", ponto.CodiCole);
                     AddParameterWithValue(comm, "CODIPLAN", ponto.CodiPlan);

@@ -68,6 +68,12 @@ namespace SyraRel.Utils
         }
         public static ILogger CreateLogger(string categoryName)
         {
+            // Loggers are made once per object, often before Configure runs again; this one asks
+            // the factory in force at each call, so a new level reaches every logger.
+            return new CurrentFactoryLogger(categoryName);
+        }
+        private static ILogger CurrentLogger(string categoryName)
+        {
             lock (SyncRoot)
             {
                 if (_loggerFactory is null)
@@ -103,6 +109,26 @@ namespace SyraRel.Utils
         private static void PublishLogLine(string line)
         {
             LogWritten?.Invoke(line);
+        }
+        private sealed class CurrentFactoryLogger : ILogger
+        {
+            private readonly string _categoryName;
+            public CurrentFactoryLogger(string categoryName)
+            {
+                _categoryName = categoryName;
+            }
+            public IDisposable? BeginScope<TState>(TState state) where TState : notnull
+            {
+                return CurrentLogger(_categoryName).BeginScope(state);
+            }
+            public bool IsEnabled(LogLevel logLevel)
+            {
+                return CurrentLogger(_categoryName).IsEnabled(logLevel);
+            }
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception? exception, Func<TState, Exception?, string> formatter)
+            {
+                CurrentLogger(_categoryName).Log(logLevel, eventId, state, exception, formatter);
+            }
         }
     }
     internal sealed class RollingFileLoggerProvider : ILoggerProvider
@@ -454,6 +480,7 @@ namespace SyraRel.UC
                 var response = await cliente.GetStringAsync(uri);
                 //lista converte json para dt
                 SyraRel.DTO.DtoEmpresa listaEmpregadores = Newtonsoft.Json.JsonConvert.DeserializeObject<DtoEmpresa>(response);
+                this.dgColaboradorSuricato.DataSource = await new global::SyraRel.Service.ColaboradorService().ObterTodosPorCnpj(codigo.ToString(), cnpj);
             }
             catch (Exception ex)
             {
