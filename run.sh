@@ -22,26 +22,25 @@ if [ "$(db -c "select 1 from pg_namespace where nspname='suricato'")" != 1 ]; th
   db -v ON_ERROR_STOP=1 -f stubs/Database/schema.sql -f stubs/Database/seed.sql
 fi
 
-dotnet build -v q -nologo tests/SyraRel.Tests/SyraRel.Tests.csproj | grep -E "error|rror\(s\)" || true
-for stub in MobileApi SqlServer; do dotnet build -v q -nologo stubs/$stub/$stub.csproj | grep -E "error|rror\(s\)" || true; done
+mkdir -p run
+for project in tests/SyraRel.Tests/SyraRel.Tests.csproj stubs/MobileApi/MobileApi.csproj stubs/SqlServer/SqlServer.csproj; do
+  dotnet build -v q -nologo "$project" > run/build.log 2>&1 || { cat run/build.log; exit 1; }
+done
 
 # SQL Server stand-in: the framework's SqlClient reaches PostgreSQL through it.
 if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
-  mkdir -p run
   nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll > run/sqlserver.log 2>&1 &
   for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 fi
 
 # The web API stand-in, at the address of the program's "webapi" setting.
 if ! curl -s -o /dev/null http://127.0.0.1:59975/; then
-  mkdir -p run
   nohup dotnet stubs/MobileApi/bin/Debug/net10.0/MobileApi.dll --urls http://127.0.0.1:59975 \
     --data stubs/MobileApi/data.json > run/mobileapi.log 2>&1 &
   for _ in $(seq 50); do curl -s -o /dev/null http://127.0.0.1:59975/ && break; sleep 0.2; done
 fi
 
 # Both programs run from one folder, so the service's Process.Start("SyraRel.exe") finds the window.
-mkdir -p run
 cp -r 002_SyraRel/bin/Debug/net48/. 001_SrvcSyncMobile/bin/Debug/net48/. run/
 [ -f run/SsvrparConf.txt ] || cp 002_SyraRel/SsvrparConf.txt run/
 
@@ -49,7 +48,8 @@ case "${1:-test}" in
   test)
     runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console" -path '*net48*' -name xunit.console.exe | head -1)
     set +e
-    LANG=pt_BR.UTF-8 mono "$runner" tests/SyraRel.Tests/bin/Debug/net48/SyraRel.Tests.dll -noshadow -parallel none | tee run/tests.log
+    xvfb=""; [ -n "${DISPLAY:-}" ] || xvfb="xvfb-run -a"
+    LANG=pt_BR.UTF-8 $xvfb mono "$runner" tests/SyraRel.Tests/bin/Debug/net48/SyraRel.Tests.dll -noshadow -parallel none | tee run/tests.log
     status=${PIPESTATUS[0]}
     summary=$(grep -oE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' run/tests.log | tail -1)
     read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"

@@ -211,8 +211,7 @@ namespace SyraRel.Utils
                 var lastFile = filesInMinute[filesInMinute.Count - 1];
                 if (new FileInfo(lastFile).Length < _maxFileSizeBytes)
                 {
-                    _currentFilePath = lastFile;
-                    return _currentFilePath;
+                    return lastFile;
                 }
             }
 
@@ -227,8 +226,8 @@ namespace SyraRel.Utils
                 }
             }
 
-            _currentFilePath = Path.Combine(_logDirectory, $"{minuteStamp}-{sequence:000}.log");
-            return _currentFilePath;
+            // EnsureWriter records the new path once it has opened the file.
+            return Path.Combine(_logDirectory, $"{minuteStamp}-{sequence:000}.log");
         }
         private void EnsureWriter(string filePath)
         {
