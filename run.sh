@@ -6,16 +6,23 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null || ! command -v locale-gen >/dev/null; then
   apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql >/dev/null
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql locales >/dev/null
+fi
+# The programs run in pt-BR; the C library's locale gives the console its UTF-8.
+if ! locale -a | grep -qi '^pt_BR.utf8$'; then
+  sed -i 's/^# *pt_BR.UTF-8/pt_BR.UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 fi
 
 # PostgreSQL stands in for the HR database: role, password and database as in 002_SyraRel/SsvrparConf.txt.
 service postgresql start >/dev/null
 psql_admin() { LANG=C su postgres -c "psql -qtAc \"$1\""; }
 [ "$(psql_admin "select 1 from pg_roles where rolname='syncmobile'")" = 1 ] || psql_admin "create role syncmobile login password 'syncmobile'"
-[ "$(psql_admin "select 1 from pg_database where datname='surienel'")" = 1 ] || psql_admin "create database surienel owner syncmobile"
+# The tests reload their own database, surienel_testes, so the window's data stays.
+for database in surienel surienel_testes; do
+  [ "$(psql_admin "select 1 from pg_database where datname='$database'")" = 1 ] || psql_admin "create database $database owner syncmobile"
+done
 export PGPASSWORD=syncmobile PGOPTIONS="-c client_min_messages=warning"
 db() { psql -qtA -h 127.0.0.1 -U syncmobile -d surienel "$@"; }
 if [ "$(db -c "select 1 from pg_namespace where nspname='suricato'")" != 1 ]; then

@@ -19,6 +19,7 @@ namespace SyraRel.Tests
     {
         public const string Api = "http://127.0.0.1:59976/api";
         public const string Alfa = "11222333000181";
+        private const string Banco = "Host=127.0.0.1;Username=syncmobile;Password=syncmobile;Database=surienel_testes";
         private static readonly string Raiz = AcharRaiz();
         private static Process _api;
 
@@ -33,7 +34,7 @@ namespace SyraRel.Tests
             Settings.Default.TipoDeBanco = tipoBanco;
             Settings.Default.IpConexao = "127.0.0.1";
             Settings.Default.Porta = "5432";
-            Settings.Default.Database = "surienel";
+            Settings.Default.Database = "surienel_testes";
             Settings.Default.User = "syncmobile";
             Settings.Default.Pass = "syncmobile";
             Settings.Default.webapi = Api;
@@ -76,7 +77,7 @@ namespace SyraRel.Tests
 
         public static object Consultar(string sql)
         {
-            using (var conexao = new NpgsqlConnection("Host=127.0.0.1;Username=syncmobile;Password=syncmobile;Database=surienel"))
+            using (var conexao = new NpgsqlConnection(Banco))
             {
                 conexao.Open();
                 return new NpgsqlCommand(sql, conexao).ExecuteScalar();
@@ -85,7 +86,7 @@ namespace SyraRel.Tests
 
         public static void Executar(string sql)
         {
-            using (var conexao = new NpgsqlConnection("Host=127.0.0.1;Username=syncmobile;Password=syncmobile;Database=surienel"))
+            using (var conexao = new NpgsqlConnection(Banco))
             {
                 conexao.Open();
                 new NpgsqlCommand(sql, conexao).ExecuteNonQuery();
