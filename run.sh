@@ -41,10 +41,10 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
 fi
 
 # The web API stand-in, at the address of the program's "webapi" setting.
-if ! curl -s -o /dev/null http://127.0.0.1:59975/; then
+if ! (exec 3<>/dev/tcp/127.0.0.1/59975) 2>/dev/null; then
   nohup dotnet stubs/MobileApi/bin/Debug/net10.0/MobileApi.dll --urls http://127.0.0.1:59975 \
     --data stubs/MobileApi/data.json > run/mobileapi.log 2>&1 &
-  for _ in $(seq 50); do curl -s -o /dev/null http://127.0.0.1:59975/ && break; sleep 0.2; done
+  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/59975) 2>/dev/null && break; sleep 0.2; done
 fi
 
 # Both programs run from one folder, so the service's Process.Start("SyraRel.exe") finds the window.
