@@ -34,18 +34,19 @@ for project in tests/SyraRel.Tests/SyraRel.Tests.csproj stubs/MobileApi/MobileAp
   dotnet build -v q -nologo "$project" > run/build.log 2>&1 || { cat run/build.log; exit 1; }
 done
 
+# start_once PORT LOG COMMAND...: starts a stand-in unless its port already answers, then waits for it.
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+start_once() {
+  local port=$1 log=$2; shift 2
+  listening "$port" && return
+  nohup "$@" > "$log" 2>&1 &
+  for _ in $(seq 50); do listening "$port" && break; sleep 0.2; done
+}
 # SQL Server stand-in: the framework's SqlClient reaches PostgreSQL through it.
-if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
-  nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll > run/sqlserver.log 2>&1 &
-  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
-fi
-
+start_once 1433 run/sqlserver.log dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll
 # The web API stand-in, at the address of the program's "webapi" setting.
-if ! (exec 3<>/dev/tcp/127.0.0.1/59975) 2>/dev/null; then
-  nohup dotnet stubs/MobileApi/bin/Debug/net10.0/MobileApi.dll --urls http://127.0.0.1:59975 \
-    --data stubs/MobileApi/data.json > run/mobileapi.log 2>&1 &
-  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/59975) 2>/dev/null && break; sleep 0.2; done
-fi
+start_once 59975 run/mobileapi.log dotnet stubs/MobileApi/bin/Debug/net10.0/MobileApi.dll \
+  --urls http://127.0.0.1:59975 --data stubs/MobileApi/data.json
 
 # Both programs run from one folder, so the service's Process.Start("SyraRel.exe") finds the window.
 cp -r 002_SyraRel/bin/Debug/net48/. 001_SrvcSyncMobile/bin/Debug/net48/. run/

@@ -31,7 +31,7 @@ foreach (var node in data["pontos"]!.AsArray())
 }
 var gate = new object();
 string? Text(JsonNode? node, string name) => node?[name]?.GetValue<object>()?.ToString();
-JsonObject Parse(string body) => JsonNode.Parse(body, nodeOptions)!.AsObject();
+async Task<JsonObject> Body(HttpRequest request) => JsonNode.Parse(await new StreamReader(request.Body).ReadToEndAsync(), nodeOptions)!.AsObject();
 
 app.Use(async (context, next) =>
 {
@@ -47,7 +47,7 @@ app.Use(async (context, next) =>
 
 app.MapPost("/api/ApplicationUsers/Login", async (HttpRequest request) =>
 {
-    var user = Parse(await new StreamReader(request.Body).ReadToEndAsync());
+    var user = await Body(request);
     if (!string.Equals(Text(user, "Email"), admin, StringComparison.OrdinalIgnoreCase)) return Results.Unauthorized();
     var token = Guid.NewGuid().ToString("N");
     lock (gate) tokens.Add(token);
@@ -57,7 +57,7 @@ app.MapPost("/api/ApplicationUsers/Login", async (HttpRequest request) =>
 app.MapGet("/api/Empresas", () => { lock (gate) return Results.Json(empresas.Values.ToList()); });
 app.MapPost("/api/Empresas", async (HttpRequest request) =>
 {
-    var empresa = Parse(await new StreamReader(request.Body).ReadToEndAsync());
+    var empresa = await Body(request);
     var cnpj = Text(empresa, "Cnpj");
     if (string.IsNullOrWhiteSpace(cnpj)) return Results.Json(new { error = true, message = "CNPJ não informado" });
     if (string.IsNullOrWhiteSpace(Text(empresa, "Nome"))) return Results.Json(new { error = true, message = $"Nome da empresa {cnpj} não informado" });
@@ -77,7 +77,7 @@ app.MapGet("/api/Empresas/{codigo}/{cnpj}", (string codigo, string cnpj) =>
 
 app.MapPost("/api/MobileUsuarios", async (HttpRequest request) =>
 {
-    var usuario = Parse(await new StreamReader(request.Body).ReadToEndAsync());
+    var usuario = await Body(request);
     var cnpj = Text(usuario, "cnpj");
     var matricula = Text(usuario, "matricula");
     if (string.IsNullOrWhiteSpace(cnpj) || string.IsNullOrWhiteSpace(matricula)) return Results.Json(false);
@@ -103,7 +103,7 @@ app.MapGet("/api/Dispositivo/{id}", (string id) =>
 });
 app.MapPost("/api/Dispositivo/AtualizaDispositivo", async (HttpRequest request) =>
 {
-    var recebido = Parse(await new StreamReader(request.Body).ReadToEndAsync());
+    var recebido = await Body(request);
     lock (gate)
     {
         var dispositivo = dispositivos.FirstOrDefault(d => string.Equals(Text(d, "Id"), Text(recebido, "Id"), StringComparison.OrdinalIgnoreCase));
