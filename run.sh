@@ -5,6 +5,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+# dotnet refuses to start when HOME names a folder that is not there.
+[ -z "${HOME:-}" ] || mkdir -p "$HOME"
 
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null || ! command -v locale-gen >/dev/null; then
   apt-get update -qq
@@ -16,6 +18,8 @@ if ! locale -a | grep -qi '^pt_BR.utf8$'; then
 fi
 
 # PostgreSQL stands in for the HR database: role, password and database as in 002_SyraRel/SsvrparConf.txt.
+# A server killed with its session leaves its socket lock behind, naming a PID that may live again.
+service postgresql status >/dev/null || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start >/dev/null
 psql_admin() { LANG=C su postgres -c "psql -qtAc \"$1\""; }
 [ "$(psql_admin "select 1 from pg_roles where rolname='syncmobile'")" = 1 ] || psql_admin "create role syncmobile login password 'syncmobile'"
@@ -54,7 +58,7 @@ cp -r 002_SyraRel/bin/Debug/net48/. 001_SrvcSyncMobile/bin/Debug/net48/. run/
 
 case "${1:-test}" in
   test)
-    runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console" -path '*net48*' -name xunit.console.exe | head -1)
+    runner=$(find "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console" -path '*net48*' -name xunit.console.exe | head -1)
     set +e
     xvfb=""; [ -n "${DISPLAY:-}" ] || xvfb="xvfb-run -a"
     LANG=pt_BR.UTF-8 $xvfb mono "$runner" tests/SyraRel.Tests/bin/Debug/net48/SyraRel.Tests.dll -noshadow -parallel none | tee run/tests.log
