@@ -8,9 +8,10 @@ export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 # dotnet refuses to start when HOME names a folder that is not there.
 [ -z "${HOME:-}" ] || mkdir -p "$HOME"
 
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null || ! command -v locale-gen >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null || ! command -v locale-gen >/dev/null \
+   || ! dpkg -s fonts-liberation >/dev/null 2>&1; then
   apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql locales >/dev/null
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql locales fonts-liberation >/dev/null
 fi
 # The programs run in pt-BR; the C library's locale gives the console its UTF-8.
 if ! locale -a | grep -qi '^pt_BR.utf8$'; then
@@ -67,10 +68,10 @@ case "${1:-test}" in
     read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"
     echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, ${skipped} skipped"
     [ "${total:-0}" -gt 0 ] && exit "$status" || exit 1 ;;
-  window)
+  window|service)
+    # The forms' Windows font families, mapped onto Liberation Sans so that they lay out as designed.
+    export FONTCONFIG_FILE=$PWD/stubs/Fonts/fonts.conf
     cd run
-    if [ -n "${DISPLAY:-}" ]; then LANG=pt_BR.UTF-8 exec mono SyraRel.exe; else LANG=pt_BR.UTF-8 exec xvfb-run -a mono SyraRel.exe; fi ;;
-  service)
-    cd run
-    if [ -n "${DISPLAY:-}" ]; then LANG=pt_BR.UTF-8 exec mono SrvcSyncMobile.exe; else LANG=pt_BR.UTF-8 exec xvfb-run -a mono SrvcSyncMobile.exe; fi ;;
+    program=SyraRel.exe; [ "$1" = window ] || program=SrvcSyncMobile.exe
+    if [ -n "${DISPLAY:-}" ]; then LANG=pt_BR.UTF-8 exec mono $program; else LANG=pt_BR.UTF-8 exec xvfb-run -a mono $program; fi ;;
 esac
