@@ -18,8 +18,8 @@ namespace SrvcSyncMobile
                     service.WhenStopped(s => s.Stop());
                 });
                 configure.RunAsLocalSystem();
-                // The service is registered under this name, which is also the process name that
-                // Start and Stop look for.
+                // The service is registered under this name; Start and Stop look for the launched
+                // program's process, SyraRel.
                 configure.SetServiceName("SyncMobileTELDEVIA");
                 configure.SetDisplayName("SyncMobileTELDEVIA");
                 configure.SetDescription("Aplicação de sincronismo do app Gallavex com o Suricato - Telemática");

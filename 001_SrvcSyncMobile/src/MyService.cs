@@ -14,7 +14,7 @@ namespace SrvcSyncMobile
             sw.WriteLine("Start SyncMobileTELDEVIA - " + DateTime.Now.ToString());
             try
             {
-                // Launch only when no process named SyncMobileTELDEVIA is found.
+                // Launch only when no process named SyraRel, the launched program, is found.
                 if (!VerificaExecSyncMobileTELDEVIA())
                 {
                     Process.Start(@"SyraRel.exe");
@@ -46,7 +46,7 @@ namespace SrvcSyncMobile
             try
             {
                 Boolean ativo = false;
-                foreach (var process in Process.GetProcessesByName("SyncMobileTELDEVIA"))
+                foreach (var process in Process.GetProcessesByName("SyraRel"))
                 {
                     // Skips processes that exited between listing and this check.
                     if (!process.HasExited)
@@ -72,7 +72,7 @@ namespace SrvcSyncMobile
         public static Boolean VerificaExecSyncMobileTELDEVIA()
         {
             string processName = Process.GetCurrentProcess().ProcessName;
-            Process[] procs = Process.GetProcessesByName("SyncMobileTELDEVIA");
+            Process[] procs = Process.GetProcessesByName("SyraRel");
             // True when at least one process with that name exists.
             if (procs.Length < 1) return false;
             else return true;
