@@ -696,9 +696,11 @@ namespace SyraRel
                 Properties.Settings.Default.Porta = this.txPorta.Text;
                 Properties.Settings.Default.Database = this.txBanco.Text;
 
+                Properties.Settings.Default.TempoSinc = Convert.ToString(Utils.Util.ConvertMinutosEmMilisegundos(Convert.ToInt32(this.txTempoSinc.Text)));
                 Properties.Settings.Default.User = this.txUser.Text;
 
                 Properties.Settings.Default.webapi = this.txWebApi.Text;
+                TimerSincroniza.Interval = Convert.ToInt32(Properties.Settings.Default.TempoSinc);
 
                 if (this.TimerSincroniza.Enabled == true)
                 {

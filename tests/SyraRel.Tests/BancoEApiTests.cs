@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using org.valravia.suricato.servicoSuricato.FabricaCon;
 using SyraRel.Controller;
+using SyraRel.DAO;
 using SyraRel.Properties;
 using SyraRel.Service;
 using Xunit;
@@ -22,6 +23,19 @@ namespace SyraRel.Tests
 
             Settings.Default.Pass = "errada";
             Assert.Throws<Exception>(() => RepositorioUtil.ObterDataServidor());
+        }
+
+        [Fact]
+        public void RepeatedLookupsGiveTheirConnectionsBack()
+        {
+            Ambiente.Preparar("1");
+
+            for (var i = 0; i < 101; i++)
+            {
+                Assert.Equal(DateTime.Today, RepositorioUtil.ObterDataServidor());
+                RepositorioUtil.ObterHoraServidor();
+                Assert.NotNull(new DispositivoDAO().DispositivoSuricatoPorCnpjAsync(Ambiente.Alfa).Result);
+            }
         }
 
         [Fact]

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using SyraRel.Controller;
 using SyraRel.DAO;
 using SyraRel.DTO;
+using SyraRel.Model;
 using Xunit;
 
 namespace SyraRel.Tests
@@ -43,6 +45,14 @@ namespace SyraRel.Tests
         }
 
         [Fact]
+        public void FailedMirrorUpdateReportsFalse()
+        {
+            Ambiente.Preparar();
+
+            Assert.False(new UsuarioDAO().UpdatePessoaMobile(new PessoaMobile { CODIMATR = 101, EMPREGADOR = Ambiente.Alfa }));
+        }
+
+        [Fact]
         public void EmployeesFailingTheRulesAreSentUnauthorised()
         {
             Ambiente.Preparar();
@@ -67,10 +77,13 @@ namespace SyraRel.Tests
             Assert.Empty(Ambiente.Get("/Empresas"));
         }
 
-        [Fact]
-        public void DeviceIsCopiedAndPunchesAreWrittenOnce()
+        [Theory]
+        [InlineData("pt-BR")]
+        [InlineData("en-US")]
+        public void DeviceIsCopiedAndPunchesAreWrittenOnce(string cultura)
         {
             Ambiente.Preparar();
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo(cultura);
 
             SincronizarPontos(Ambiente.Alfa, 1);
 
@@ -109,6 +122,21 @@ namespace SyraRel.Tests
         }
 
         [Fact]
+        public void PunchMissingFromOneTableIsNotReportedAsSynced()
+        {
+            Ambiente.Preparar();
+            new DispositivoController().SyncDispositivo(Ambiente.Alfa, 1).GetAwaiter().GetResult();
+            var semCoordenadas = new DtoMarcacaoDePonto
+            {
+                Id = Guid.NewGuid(), IdDispositivo = "6f1c2a3e-0b7d-4c51-9a11-3b2f1e0a0001", Matricula = "101", NSR = "9",
+                DataHora = DateTime.Now, InformCpf = "52998224725",
+            };
+
+            Assert.False(new PontoDAO().SavePontoAsync(new List<DtoMarcacaoDePonto> { semCoordenadas }, 1, Ambiente.Alfa).Result);
+            Assert.Equal(0L, Ambiente.Consultar("select count(*) from suricato.tbpontomobil"));
+        }
+
+        [Fact]
         public void OracleBranchSyncsToTheSameRows()
         {
             Ambiente.Preparar("1");
@@ -119,6 +147,7 @@ namespace SyraRel.Tests
             Assert.Equal(3L, Ambiente.Consultar("select count(*) from suricato.tbpessoamobil where appsync = 1"));
             Assert.Equal(2L, Ambiente.Consultar("select count(*) from telessvr.repafd001 where inform = '52998224725'"));
             Assert.Equal(2L, Ambiente.Consultar("select count(*) from suricato.tbpontomobil where informpis = '12345678901' and informcpf = '52998224725'"));
+            Assert.Equal(2L, Ambiente.Consultar("select count(*) from suricato.tbpontomobil where localizacao = 'TSI'"));
         }
     }
 }

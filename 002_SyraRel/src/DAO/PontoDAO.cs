@@ -26,8 +26,8 @@ namespace SyraRel.DAO
 
         /// <summary>
         /// Copies each punch into both target tables and reports it back as synced. Returns false
-        /// when any punch has no usable registered device, and processing stops there; punches
-        /// later in the list are then left unsynced for this call.
+        /// when any punch has no usable registered device or fails an insert, and processing stops
+        /// there; punches later in the list are then left unsynced for this call.
         /// </summary>
         public async Task<bool> SavePontoAsync(List<DtoMarcacaoDePonto> listPontos, int CODIEMPR, string cnpj)
         {
@@ -35,8 +35,8 @@ namespace SyraRel.DAO
             string INPI = "29409191945533731";
             try
             {
-                // Each punch is handled in turn. A failure in address lookup, insert or status
-                // report is logged, and the loop moves on to the next punch.
+                // Each punch is handled in turn. A failure in address lookup or status report is
+                // logged, and the loop moves on to the next punch.
                 foreach (var _listPonto in listPontos)
                 {
                     try
@@ -95,10 +95,9 @@ namespace SyraRel.DAO
                             bool repafd001 = InsertRepAfd001(INPI, _listPonto);
                             bool tbPontoMobil = InsertTbPontoMobil(CODIEMPR, endereco, _listPonto);
                             
-                            // Only when both inserts fail does the method stop and skip the status
-                            // report. If just one of them succeeded, the punch is still reported
-                            // as synced.
-                            if (!repafd001 && !tbPontoMobil)
+                            // When either insert fails the method stops and skips the status
+                            // report, so the punch stays unsynced and is fetched again.
+                            if (!repafd001 || !tbPontoMobil)
                                 return false;
 
                             // A failed status report is only logged; the rows already inserted
@@ -180,18 +179,18 @@ namespace SyraRel.DAO
                     AddParameterWithValue(comm, "@DATAHORA", ponto.DataHora);
                     // The timezone offset is fixed at -3 hours and is not taken from the punch.
                     AddParameterWithValue(comm, "@TIMEZONE", -3);
-                    // The dot is swapped for a comma before decimal.Parse, which uses the current
-                    // culture. For example "-23.55" becomes "-23,55", and that reads as -23.55
-                    // only where the culture uses a comma as its decimal separator.
-                    AddParameterWithValue(comm, "@LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ',')));
-                    AddParameterWithValue(comm, "@LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ',')));
+                    // The dot is swapped for a comma before decimal.Parse, which reads it with the
+                    // pt-BR comma decimal separator whatever the machine's culture. For example
+                    // "-23.55" becomes "-23,55", and that reads as -23.55.
+                    AddParameterWithValue(comm, "@LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "@LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
                     AddParameterWithValue(comm, "@FOTO", ponto.pathFoto ?? "");
                     AddParameterWithValue(comm, "@MACADDRESS", ponto.IdDispositivo);
                     AddParameterWithValue(comm, "@LOCALIZACAO", endereco);
                     AddParameterWithValue(comm, "@VERSAOSISTEMA", "1.0.1");
                     AddParameterWithValue(comm, "@MOCKLOCATION", 0);
-                    AddParameterWithValue(comm, "@MOCKLONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ',')));
-                    AddParameterWithValue(comm, "@MOCKLATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ',')));
+                    AddParameterWithValue(comm, "@MOCKLONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "@MOCKLATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
                     AddParameterWithValue(comm, "@CID", 0);
                     AddParameterWithValue(comm, "@LAC", 0);
                     AddParameterWithValue(comm, "@MCC", 0);
@@ -216,15 +215,15 @@ namespace SyraRel.DAO
                     // 08:00:05.734 becomes 08:00:05.
                     AddParameterWithValue(comm, "DATAHORA", Convert.ToDateTime(DtHora.ToString("yyyy-MM-dd HH:mm:ss")));
                     AddParameterWithValue(comm, "TIMEZONE", -3);
-                    AddParameterWithValue(comm, "LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ',')));
-                    AddParameterWithValue(comm, "LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ',')));
+                    AddParameterWithValue(comm, "LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
                     AddParameterWithValue(comm, "FOTO", ponto.pathFoto ?? "");
                     AddParameterWithValue(comm, "MACADDRESS", ponto.IdDispositivo ?? "000000");
-                    AddParameterWithValue(comm, "LOCALIZACAO", "verificar endereço");
+                    AddParameterWithValue(comm, "LOCALIZACAO", Util.handleOralceEmptyString(endereco));
                     AddParameterWithValue(comm, "VERSAOSISTEMA", "1.0.1");
                     AddParameterWithValue(comm, "MOCKLOCATION", 0);
-                    AddParameterWithValue(comm, "MOCKLONGITUDE", decimal.Parse(ponto.Latitude.Replace('.', ',')));
-                    AddParameterWithValue(comm, "MOCKLATITUDE", decimal.Parse(ponto.Longitude.Replace('.', ',')));
+                    AddParameterWithValue(comm, "MOCKLONGITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "MOCKLATITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
                     AddParameterWithValue(comm, "CID", 0);
                     AddParameterWithValue(comm, "LAC", 0);
                     AddParameterWithValue(comm, "MCC", 0);
@@ -411,8 +410,8 @@ namespace SyraRel.DAO
             conn.Open();
             try
             {
-                // The first exception stops the loop and the remaining punches are not inserted.
-                // The method still returns true.
+                // The first exception stops the loop and the remaining punches are not inserted;
+                // the method then returns false.
                 foreach (var ponto in listPontos)
                 {
                     CultureInfo culture = new CultureInfo("en-US", true);
@@ -422,15 +421,15 @@ namespace SyraRel.DAO
                     comm.Parameters.AddWithValue("@CODIMATR", Convert.ToInt32(ponto.Matricula));
                     comm.Parameters.AddWithValue("@DATAHORA", "2020-04-04");
                     comm.Parameters.AddWithValue("@TIMEZONE", 0);
-                    comm.Parameters.AddWithValue("@LATITUDE", Convert.ToDecimal(ponto.Latitude));
-                    comm.Parameters.AddWithValue("@LONGITUDE", Convert.ToDecimal(ponto.Longitude));
+                    comm.Parameters.AddWithValue("@LATITUDE", Convert.ToDecimal(ponto.Latitude, CultureInfo.InvariantCulture));
+                    comm.Parameters.AddWithValue("@LONGITUDE", Convert.ToDecimal(ponto.Longitude, CultureInfo.InvariantCulture));
                     comm.Parameters.AddWithValue("@FOTO", ponto.pathFoto);
                     comm.Parameters.AddWithValue("@MACADDRESS", "00012A004040");
                     comm.Parameters.AddWithValue("@LOCALIZACAO", ponto.Mensagem);
                     comm.Parameters.AddWithValue("@VERSAOSISTEMA", "1.0.1");
                     comm.Parameters.AddWithValue("@MOCKLOCATION", 0);
-                    comm.Parameters.AddWithValue("@MOCKLONGITUDE", Convert.ToDecimal(ponto.Longitude));
-                    comm.Parameters.AddWithValue("@MOCKLATITUDE", Convert.ToDecimal(ponto.Latitude));
+                    comm.Parameters.AddWithValue("@MOCKLONGITUDE", Convert.ToDecimal(ponto.Longitude, CultureInfo.InvariantCulture));
+                    comm.Parameters.AddWithValue("@MOCKLATITUDE", Convert.ToDecimal(ponto.Latitude, CultureInfo.InvariantCulture));
                     comm.Parameters.AddWithValue("@CID", 0);
                     comm.Parameters.AddWithValue("@LAC", 0);
                     comm.Parameters.AddWithValue("@MCC", 0);
@@ -442,6 +441,8 @@ namespace SyraRel.DAO
             {
                 string aux = ex.ToString();
                 Console.WriteLine(ex);
+                conn.Close();
+                return false;
             }
             conn.Close();
 

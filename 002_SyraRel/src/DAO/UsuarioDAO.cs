@@ -341,8 +341,8 @@ namespace SyraRel.DAO
             {
                 if (connection.State == ConnectionState.Open) connection.Close();
             }
-            // Reached only after a caught exception, so a failed update still reports true.
-            return true;
+            // Reached only after a caught exception, so a failed update reports false.
+            return false;
         }
 
 

@@ -168,5 +168,50 @@ namespace SyraRel.Properties {
                 this["NivelLog"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("admin@empresa.example")]
+        public string UsuarioApi {
+            get {
+                return ((string)(this["UsuarioApi"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<password>")]
+        public string SenhaApi {
+            get {
+                return ((string)(this["SenhaApi"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("CHANGE_ME_PASSWORD_KEY")]
+        public string ChaveSenha {
+            get {
+                return ((string)(this["ChaveSenha"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("CHAVE_CRIPTOGRAFIA_PLACEHOLDER")]
+        public string ChaveSenhaUsuario {
+            get {
+                return ((string)(this["ChaveSenhaUsuario"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Mobile@123")]
+        public string SenhaPadraoUsuario {
+            get {
+                return ((string)(this["SenhaPadraoUsuario"]));
+            }
+        }
     }
 }

@@ -333,7 +333,7 @@ namespace SyraRel.Utils
             cpf = cpf.Replace(".", "");
             cpf = cpf.Replace("-", "");
 
-            if (cpf.Length < 11)
+            if (cpf.Length < 11 || !cpf.All(c => c >= '0' && c <= '9'))
                 return false;
 
             bool cpfValido = false;
@@ -384,7 +384,7 @@ namespace SyraRel.Utils
         }
         public static string criptografaSenha(string senhaCripto)
         {
-            return criptografaSenha(senhaCripto, "CHANGE_ME_PASSWORD_KEY");
+            return criptografaSenha(senhaCripto, Properties.Settings.Default.ChaveSenha);
         }
         public static string criptografaSenha(string senhaCripto, string chave)
         {

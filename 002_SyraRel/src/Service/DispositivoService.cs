@@ -81,10 +81,10 @@ namespace SyraRel.Service
                 cliente.DefaultRequestHeaders.Authorization = authHeader;
 
                 var response = await cliente.GetStringAsync(url);
-                dispositivo = JsonConvert.DeserializeObject<DispositivoMobile>(response);
+                // A body that deserialises to null (for example the literal "null") keeps the empty
+                // instance.
+                dispositivo = JsonConvert.DeserializeObject<DispositivoMobile>(response) ?? dispositivo;
 
-                // If the body deserialises to null (for example the literal "null"), reading Id
-                // throws here and lands in the catch, returning the empty instance.
                 _logger.LogDebug("DispositivoMobilePorId: Url: {Url} - Id: {Id}", url, dispositivo.Id);
                 return dispositivo;
             }
@@ -96,8 +96,8 @@ namespace SyraRel.Service
         }
 
         /// <summary>
-        /// A non-success status raises an exception carrying the response body; exceptions from the
-        /// network or serialisation propagate unchanged.
+        /// A non-success status raises an exception whose message is the response body, as sent;
+        /// exceptions from the network or serialisation propagate unchanged.
         /// </summary>
         public async Task DispositivoMobileAtualiza(DispositivoMobile dtoDispositivo)
         {
@@ -114,7 +114,7 @@ namespace SyraRel.Service
             if (!response.IsSuccessStatusCode)
             {
                 // .Result blocks the calling thread until the body is read.
-                throw new Exception(JsonConvert.DeserializeObject<dynamic>(response.Content.ReadAsStringAsync().Result.ToString()));
+                throw new Exception(response.Content.ReadAsStringAsync().Result);
             }
         }
 

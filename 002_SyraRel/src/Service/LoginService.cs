@@ -40,10 +40,10 @@ namespace SyraRel.Service
                         Address = patchIdentityServerTELDEVIA,
 
                         // Login do administrador
-                        UserName = "admin@empresa.example",
+                        UserName = Settings.Default.UsuarioApi,
 
                         //Senha do administrador
-                        Password = "<password>",
+                        Password = Settings.Default.SenhaApi,
                         //id da api - client {identity server)
                         ClientId = "client",
                         ClientSecret = "<client-secret>",
@@ -86,8 +86,8 @@ namespace SyraRel.Service
         {
             string _token = "";
             UserInfo userInfo = new UserInfo();
-            userInfo.Email = "admin@empresa.example";
-            userInfo.Password = Util.criptografaSenha("<password>");
+            userInfo.Email = Settings.Default.UsuarioApi;
+            userInfo.Password = Util.criptografaSenha(Settings.Default.SenhaApi);
 
             string url = api + "/ApplicationUsers/Login";
 

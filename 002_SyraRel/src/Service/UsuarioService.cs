@@ -32,7 +32,7 @@ namespace SyraRel.Service
                 dtoUsuario.matricula = usuario.CodiMatr.ToString();
                 dtoUsuario.nome = usuario.NomePess;
                 dtoUsuario.dataAdmi = usuario.dataAdmi;
-                dtoUsuario.senha = criptografaSenha("Mobile@123");
+                dtoUsuario.senha = criptografaSenha(Settings.Default.SenhaPadraoUsuario);
                 dtoUsuario.FotoNoPonto = true;
                 dtoUsuario.MarcaPontoWeb = true;
                 dtoUsuario.MarcaPontoMobile = true;
@@ -92,7 +92,7 @@ namespace SyraRel.Service
                 dtoUsuario.matricula = usuario.CodiMatr.ToString();
                 dtoUsuario.nome = usuario.NomePess;
                 dtoUsuario.dataAdmi = usuario.dataAdmi;
-                dtoUsuario.senha = criptografaSenha("Mobile@123");
+                dtoUsuario.senha = criptografaSenha(Settings.Default.SenhaPadraoUsuario);
 
                 var url = $"{api}/MobileUsuarios";
 
@@ -132,7 +132,7 @@ namespace SyraRel.Service
         public static string criptografaSenha(string senhaCripto)
         {/// CRIPTOGRAFIA DE SENHAS
 
-            return criptografaSenha(senhaCripto, "CHAVE_CRIPTOGRAFIA_PLACEHOLDER");
+            return criptografaSenha(senhaCripto, Settings.Default.ChaveSenhaUsuario);
         }
 
         public static string criptografaSenha(string senhaCripto, string chave)

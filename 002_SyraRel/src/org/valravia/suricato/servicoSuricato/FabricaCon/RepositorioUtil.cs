@@ -27,13 +27,13 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
                 // GetFactory throws if the provider name is not registered in the machine or
                 // application configuration.
                 DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
-                IDbConnection dbConnection = dbFactory.CreateConnection();
+                using IDbConnection dbConnection = dbFactory.CreateConnection();
                 DbDataAdapter dda = dbFactory.CreateDataAdapter();
 
                 dbConnection.ConnectionString = Fabrica.getConexao();
                 dbConnection.Open();
 
-                IDbCommand dbCommand = dbConnection.CreateCommand();
+                using IDbCommand dbCommand = dbConnection.CreateCommand();
                 dbCommand.CommandType = CommandType.Text;
                 dbCommand.CommandText = sqlData;
 
@@ -71,13 +71,13 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
             }
 
             DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
-            IDbConnection dbConnection = dbFactory.CreateConnection();
+            using IDbConnection dbConnection = dbFactory.CreateConnection();
             DbDataAdapter dda = dbFactory.CreateDataAdapter();
 
             dbConnection.ConnectionString = Fabrica.getConexao();
             dbConnection.Open();
 
-            IDbCommand dbCommand = dbConnection.CreateCommand();
+            using IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandType = CommandType.Text;
             dbCommand.CommandText = sqlData;
 
