@@ -349,6 +349,7 @@ namespace SyraRel
                 if (isValid == false)
                 {
                     _logger.LogError("Erro na validação do Token");
+                    Properties.Settings.Default.inProgress = false;
                     syncingSuricato = false;
                     return;
                 }
@@ -446,6 +447,7 @@ namespace SyraRel
                 if (isValid == false)
                 {
                     _logger.LogError("Erro na validação do Token");
+                    Properties.Settings.Default.inProgress = false;
                     syncingPontos = false;
                     return;
                 }
@@ -571,7 +573,7 @@ namespace SyraRel
 
             try
             {
-                var f = new StreamReader("SsvrparLock.txt");
+                using var f = new StreamReader("SsvrparLock.txt");
 
                 Properties.Settings.Default.SqlConnectionString = f.ReadLine();
                 Properties.Settings.Default.Save();
@@ -867,7 +869,7 @@ namespace SyraRel
         private void btnSalvarConfiguracao_Click(object sender, EventArgs e)
         {
             this.SalvarConfiguracoes();
-            SaveParametrosFile();
+            if (!SaveParametrosFile()) MessageBox.Show("Erro ao salvar as informações.");
         }
 
         private void btnTestarConexaoBDWebApi_Click(object sender, EventArgs e)
@@ -991,7 +993,7 @@ namespace SyraRel
                 Properties.Settings.Default.ThreadHabilitada = "1";
             }
             Properties.Settings.Default.Save();
-            SaveParametrosFile();
+            if (!SaveParametrosFile()) MessageBox.Show("Erro ao salvar as informações.");
         }
         private void cbTipoBanco_SelectedIndexChanged(object sender, EventArgs e)
         {

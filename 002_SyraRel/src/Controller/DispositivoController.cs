@@ -20,10 +20,9 @@ namespace SyraRel.Controller
             DispositivoMobile dispositivoMobile = await dispositivoService.DispositivoMobilePorCnpj(cnpj);
             DispositivoSuricato dispositivoSuricato = await dispositivoDAO.DispositivoSuricatoPorCnpjAsync(cnpj);
 
-            // The format string has no placeholder, so the CNPJ is never part of either message.
-            if (dispositivoSuricato == null) throw new Exception(string.Format("É NECESSÁRIO FENLATRA ATIVO DO TIPO MOBILE CADASTRADO NO SURICATO PARA SINCONIZAÇÃO!", cnpj).ToUpper());
+            if (dispositivoSuricato == null) throw new Exception(string.Format("É NECESSÁRIO FENLATRA ATIVO DO TIPO MOBILE CADASTRADO NO SURICATO PARA SINCONIZAÇÃO DO CNPJ {0}!", cnpj).ToUpper());
 
-            if (dispositivoMobile == null) throw new Exception(string.Format("FENLATRA NÃO ENCONTRADO NO ADM MOBILE PARA O CNPJ".ToUpper(), cnpj));
+            if (dispositivoMobile == null) throw new Exception(string.Format("FENLATRA NÃO ENCONTRADO NO ADM MOBILE PARA O CNPJ {0}".ToUpper(), cnpj));
 
             dispositivoMobile.CodiCole = dispositivoSuricato.CodiCole;
             dispositivoMobile.CodiPlan = dispositivoSuricato.CodiPlan;

@@ -428,11 +428,11 @@ namespace SyraRel.DAO
 
             var provider = Fabrica.obterProvider();
             DbProviderFactory factory = DbProviderFactories.GetFactory(provider);
-            DbConnection connection = factory.CreateConnection();
+            using DbConnection connection = factory.CreateConnection();
 
             connection.ConnectionString = Fabrica.getConexao();
-            // There is no try/finally here, so if the query fails the connection is left open and
-            // the exception reaches the caller.
+            // If the query fails the exception reaches the caller, and the using declaration
+            // closes the connection on the way out.
             connection.Open();
 
             DbCommand comando = connection.CreateCommand();

@@ -333,7 +333,7 @@ namespace SyraRel.Utils
             cpf = cpf.Replace(".", "");
             cpf = cpf.Replace("-", "");
 
-            if (cpf.Length < 11 || !cpf.All(c => c >= '0' && c <= '9'))
+            if (cpf.Length != 11 || !cpf.All(c => c >= '0' && c <= '9'))
                 return false;
 
             bool cpfValido = false;
@@ -461,13 +461,13 @@ namespace SyraRel.UC
         }
         private async void btnBuscarEmpresas_Click(object sender, EventArgs e)
         {
-            global::SyraRel.Controller.EmpregadorController buscarEmpr = new global::SyraRel.Controller.EmpregadorController();
-            object _codigo = cmbEmpresasSuricato.SelectedValue;
-            var codigo = Convert.ToInt32(_codigo);
-            System.Data.DataTable dadosEmpresa = buscarEmpr.dsGetPorCodigo(codigo);
-            string cnpj = dadosEmpresa.Rows[0]["EmprCnpj"].ToString();
             try
             {
+                global::SyraRel.Controller.EmpregadorController buscarEmpr = new global::SyraRel.Controller.EmpregadorController();
+                object _codigo = cmbEmpresasSuricato.SelectedValue;
+                var codigo = Convert.ToInt32(_codigo);
+                System.Data.DataTable dadosEmpresa = buscarEmpr.dsGetPorCodigo(codigo);
+                string cnpj = dadosEmpresa.Rows[0]["EmprCnpj"].ToString();
                 using var cliente = new HttpClient();
                 var url = global::SyraRel.Utils.Util.BuscarWrlWebApi();
                 //busco os dados na webapi

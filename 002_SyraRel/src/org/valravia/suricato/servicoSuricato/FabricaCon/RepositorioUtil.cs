@@ -83,9 +83,9 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
 
             DateTime date = Convert.ToDateTime((dbCommand.ExecuteScalar().ToString()));
 
-            // The parts are not zero-padded, so 09:05 on the server comes back as "9:5".
-            string hora = date.Hour.ToString();
-            string min = date.Minute.ToString();
+            // The parts are zero-padded, so 09:05 on the server comes back as "09:05".
+            string hora = date.Hour.ToString("00");
+            string min = date.Minute.ToString("00");
             return hora + ":" + min;
 
         }
