@@ -53,9 +53,8 @@ namespace SyraRel.DAO
                 // A timeout of 0 lets the query wait with no time limit.
                 command.CommandTimeout = 0;
 
-                // CloseConnection ties the connection's lifetime to the reader, which is disposed
-                // on every way out of this block.
-                using var dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+                // CloseConnection ties the connection's lifetime to the reader.
+                var dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
 
                 if (dataReader is DbDataReader)
                 {

@@ -140,6 +140,8 @@ namespace SyraRel.DAO
             IDbConnection conn = factory.CreateConnection();//popula o comando com um objeto de conexão compatível com o provider
             string comandoTexto = "";
             string tipoDatabase = Settings.Default.TipoDeBanco;
+            // Coordinates are read with the comma decimal separator whatever the machine's culture.
+            CultureInfo culturaCoordenadas = CultureInfo.GetCultureInfo("pt-BR");
             
             // The SQL text and the parameter names must agree on the provider. A SQL Server
             // command with Oracle placeholders, or the other way round, fails when executed.
@@ -180,17 +182,17 @@ namespace SyraRel.DAO
                     // The timezone offset is fixed at -3 hours and is not taken from the punch.
                     AddParameterWithValue(comm, "@TIMEZONE", -3);
                     // The dot is swapped for a comma before decimal.Parse, which reads it with the
-                    // pt-BR comma decimal separator whatever the machine's culture. For example
-                    // "-23.55" becomes "-23,55", and that reads as -23.55.
-                    AddParameterWithValue(comm, "@LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
-                    AddParameterWithValue(comm, "@LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    // pt-BR comma decimal separator. For example "-23.55" becomes "-23,55", and that
+                    // reads as -23.55.
+                    AddParameterWithValue(comm, "@LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), culturaCoordenadas));
+                    AddParameterWithValue(comm, "@LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), culturaCoordenadas));
                     AddParameterWithValue(comm, "@FOTO", ponto.pathFoto ?? "");
                     AddParameterWithValue(comm, "@MACADDRESS", ponto.IdDispositivo);
                     AddParameterWithValue(comm, "@LOCALIZACAO", endereco);
                     AddParameterWithValue(comm, "@VERSAOSISTEMA", "1.0.1");
                     AddParameterWithValue(comm, "@MOCKLOCATION", 0);
-                    AddParameterWithValue(comm, "@MOCKLONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
-                    AddParameterWithValue(comm, "@MOCKLATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "@MOCKLONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), culturaCoordenadas));
+                    AddParameterWithValue(comm, "@MOCKLATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), culturaCoordenadas));
                     AddParameterWithValue(comm, "@CID", 0);
                     AddParameterWithValue(comm, "@LAC", 0);
                     AddParameterWithValue(comm, "@MCC", 0);
@@ -215,15 +217,15 @@ namespace SyraRel.DAO
                     // 08:00:05.734 becomes 08:00:05.
                     AddParameterWithValue(comm, "DATAHORA", Convert.ToDateTime(DtHora.ToString("yyyy-MM-dd HH:mm:ss")));
                     AddParameterWithValue(comm, "TIMEZONE", -3);
-                    AddParameterWithValue(comm, "LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
-                    AddParameterWithValue(comm, "LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "LATITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), culturaCoordenadas));
+                    AddParameterWithValue(comm, "LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), culturaCoordenadas));
                     AddParameterWithValue(comm, "FOTO", ponto.pathFoto ?? "");
                     AddParameterWithValue(comm, "MACADDRESS", ponto.IdDispositivo ?? "000000");
                     AddParameterWithValue(comm, "LOCALIZACAO", Util.handleOralceEmptyString(endereco));
                     AddParameterWithValue(comm, "VERSAOSISTEMA", "1.0.1");
                     AddParameterWithValue(comm, "MOCKLOCATION", 0);
-                    AddParameterWithValue(comm, "MOCKLONGITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
-                    AddParameterWithValue(comm, "MOCKLATITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), CultureInfo.GetCultureInfo("pt-BR")));
+                    AddParameterWithValue(comm, "MOCKLONGITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), culturaCoordenadas));
+                    AddParameterWithValue(comm, "MOCKLATITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), culturaCoordenadas));
                     AddParameterWithValue(comm, "CID", 0);
                     AddParameterWithValue(comm, "LAC", 0);
                     AddParameterWithValue(comm, "MCC", 0);
@@ -408,6 +410,7 @@ namespace SyraRel.DAO
 
             // Opened outside the try, so a connection failure throws to the caller.
             conn.Open();
+            bool salvo = true;
             try
             {
                 // The first exception stops the loop and the remaining punches are not inserted;
@@ -441,12 +444,11 @@ namespace SyraRel.DAO
             {
                 string aux = ex.ToString();
                 Console.WriteLine(ex);
-                conn.Close();
-                return false;
+                salvo = false;
             }
             conn.Close();
 
-            return true;
+            return salvo;
         }
 
     }
