@@ -543,7 +543,7 @@ namespace SyraRel
         /// This toggle follows the timer's current state and saves only to the settings store, not
         /// to the file.
         /// </summary>
-        private void HabilitaDesabilitaSincromismoAutomatico()
+        private void HabilitaDesabilitaSincronismoAutomatico()
         {
             if (TimerSincroniza.Enabled == true)
             {

@@ -20,7 +20,7 @@ namespace SyraRel.Controller
         public async Task<bool> Sync(Empregador empregador)
         {
             EmpregadorService empregadorService = new EmpregadorService();
-            ApiResponse ret = await empregadorService.SysncEmpregadorAsync(empregador);
+            ApiResponse ret = await empregadorService.SyncEmpregadorAsync(empregador);
 
             // A non-empty message from the service is only logged at debug level, so failures are
             // not visible at the default log level.

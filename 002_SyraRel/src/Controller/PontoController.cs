@@ -22,7 +22,7 @@ namespace SyraRel.Controller
                 PontoDAO pontoDAO = new PontoDAO();
                 // Records are written only when the service returns at least one. With none,
                 // result stays false, so false also means there was nothing to copy.
-                var pontos = await pontoService.SysncPontoAsync(cnpj);
+                var pontos = await pontoService.SyncPontoAsync(cnpj);
                 if (pontos.Count > 0)
                 {
                     result = await pontoDAO.SavePontoAsync(pontos, CODIEMPR, cnpj);

@@ -27,10 +27,10 @@ namespace SyraRel.Controller
             {
                 var usuarioDao = new UsuarioDAO();
                 var usuarioService = new UsuarioService();
-                var empresaCloaboradores = usuarioDao.GetAllUsuarios(cnpj);
-                _logger.LogDebug("Colaborador started, colaboradores: {Quantidade}", empresaCloaboradores.Count);
+                var empresaColaboradores = usuarioDao.GetAllUsuarios(cnpj);
+                _logger.LogDebug("Colaborador started, colaboradores: {Quantidade}", empresaColaboradores.Count);
 
-                foreach (Usuario empColab in empresaCloaboradores)
+                foreach (Usuario empColab in empresaColaboradores)
                 {
                     // Starts true and is cleared by any failed check below; the employee is still
                     // sent with this flag.
@@ -83,7 +83,7 @@ namespace SyraRel.Controller
                     }
 
                     // A false result leaves status at 0 so the employee is retried on a later run.
-                    bool enviadoApi = await usuarioService.SysncUsuariosAsyncAdd(empColab, cnpj, autorizado);
+                    bool enviadoApi = await usuarioService.SyncUsuariosAsyncAdd(empColab, cnpj, autorizado);
 
                     if (!enviadoApi)
                     {
@@ -144,7 +144,7 @@ namespace SyraRel.Controller
             return _usuarioDAO.ListarColaboradoresSincronizados();
         }
 
-        internal void AtualizaStatusUsuarioMigrado(decimal idPeaasoaMobil)
+        internal void AtualizaStatusUsuarioMigrado(decimal idPessoaMobil)
         {
             UsuarioDAO _usuarioDAO = new UsuarioDAO();
         }

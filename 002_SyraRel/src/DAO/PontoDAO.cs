@@ -221,7 +221,7 @@ namespace SyraRel.DAO
                     AddParameterWithValue(comm, "LONGITUDE", decimal.Parse(ponto.Longitude.Replace('.', ','), culturaCoordenadas));
                     AddParameterWithValue(comm, "FOTO", ponto.pathFoto ?? "");
                     AddParameterWithValue(comm, "MACADDRESS", ponto.IdDispositivo ?? "000000");
-                    AddParameterWithValue(comm, "LOCALIZACAO", Util.handleOralceEmptyString(endereco));
+                    AddParameterWithValue(comm, "LOCALIZACAO", Util.handleOracleEmptyString(endereco));
                     AddParameterWithValue(comm, "VERSAOSISTEMA", "1.0.1");
                     AddParameterWithValue(comm, "MOCKLOCATION", 0);
                     AddParameterWithValue(comm, "MOCKLONGITUDE", decimal.Parse(ponto.Latitude.Replace('.', ','), culturaCoordenadas));

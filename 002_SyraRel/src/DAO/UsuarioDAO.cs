@@ -230,14 +230,14 @@ namespace SyraRel.DAO
 
 
                 // On tipoBanco "0" the values are passed as they are; any other type passes them
-                // through handleOralceEmptyString first.
-                AddParameterWithValue(comando, "NOMEPESS", tipoBanco == "0" ? pessoaMobile.NOMEPESS : Util.handleOralceEmptyString(pessoaMobile.NOMEPESS));
-                AddParameterWithValue(comando, "EMPREGADOR", tipoBanco == "0" ? pessoaMobile.EMPREGADOR : Util.handleOralceEmptyString(pessoaMobile.EMPREGADOR));
+                // through handleOracleEmptyString first.
+                AddParameterWithValue(comando, "NOMEPESS", tipoBanco == "0" ? pessoaMobile.NOMEPESS : Util.handleOracleEmptyString(pessoaMobile.NOMEPESS));
+                AddParameterWithValue(comando, "EMPREGADOR", tipoBanco == "0" ? pessoaMobile.EMPREGADOR : Util.handleOracleEmptyString(pessoaMobile.EMPREGADOR));
                 // Emails are always stored trimmed and lowercase. A null MAILCOME throws here
                 // before the insert runs.
-                AddParameterWithValue(comando, "MAILCOME", tipoBanco == "0" ? pessoaMobile.MAILCOME.Trim().ToLower() : Util.handleOralceEmptyString(pessoaMobile.MAILCOME.Trim().ToLower()));
-                AddParameterWithValue(comando, "DESCTIPOSITU", tipoBanco == "0" ? pessoaMobile.DESCTIPOSITU : Util.handleOralceEmptyString(pessoaMobile.DESCTIPOSITU));
-                AddParameterWithValue(comando, "PONTOMOBILE", tipoBanco == "0" ? pessoaMobile.PONTOMOBILE : Util.handleOralceEmptyString(pessoaMobile.PONTOMOBILE));
+                AddParameterWithValue(comando, "MAILCOME", tipoBanco == "0" ? pessoaMobile.MAILCOME.Trim().ToLower() : Util.handleOracleEmptyString(pessoaMobile.MAILCOME.Trim().ToLower()));
+                AddParameterWithValue(comando, "DESCTIPOSITU", tipoBanco == "0" ? pessoaMobile.DESCTIPOSITU : Util.handleOracleEmptyString(pessoaMobile.DESCTIPOSITU));
+                AddParameterWithValue(comando, "PONTOMOBILE", tipoBanco == "0" ? pessoaMobile.PONTOMOBILE : Util.handleOracleEmptyString(pessoaMobile.PONTOMOBILE));
 
 
                 int linhasAfetadas = comando.ExecuteNonQuery();
@@ -311,12 +311,12 @@ namespace SyraRel.DAO
                     WHERE CODIMATR = :CODIMATR AND EMPREGADOR = :EMPREGADOR";
                 }
 
-                // These strings go through handleOralceEmptyString even when tipoBanco is "0".
-                AddParameterWithValue(comando, "PONTOMOBILE", Util.handleOralceEmptyString(plano));
-                AddParameterWithValue(comando, "NOMEPESS", Util.handleOralceEmptyString(pessoaMobile.NOMEPESS));
-                AddParameterWithValue(comando, "DescTipoSitu", Util.handleOralceEmptyString(pessoaMobile.DESCTIPOSITU));
-                AddParameterWithValue(comando, "MAILCOME", Util.handleOralceEmptyString(pessoaMobile.MAILCOME.Trim().ToLower()));
-                AddParameterWithValue(comando, "EMPREGADOR", Util.handleOralceEmptyString(pessoaMobile.EMPREGADOR));
+                // These strings go through handleOracleEmptyString even when tipoBanco is "0".
+                AddParameterWithValue(comando, "PONTOMOBILE", Util.handleOracleEmptyString(plano));
+                AddParameterWithValue(comando, "NOMEPESS", Util.handleOracleEmptyString(pessoaMobile.NOMEPESS));
+                AddParameterWithValue(comando, "DescTipoSitu", Util.handleOracleEmptyString(pessoaMobile.DESCTIPOSITU));
+                AddParameterWithValue(comando, "MAILCOME", Util.handleOracleEmptyString(pessoaMobile.MAILCOME.Trim().ToLower()));
+                AddParameterWithValue(comando, "EMPREGADOR", Util.handleOracleEmptyString(pessoaMobile.EMPREGADOR));
                 AddParameterWithValue(comando, "APPSYNC", pessoaMobile.APPSYNC);
                 AddParameterWithValue(comando, "SITUAFAS", pessoaMobile.SITUAFAS);
                 AddParameterWithValue(comando, "CODIMATR", pessoaMobile.CODIMATR);

@@ -11,7 +11,7 @@ namespace SyraRel.Interfaces {
         Empregador Get(string cnpj);
         Task<List<Empregador>> GetAll();
 
-        Task<ApiResponse> SysncEmpregadorAsync(Empregador empregador);
+        Task<ApiResponse> SyncEmpregadorAsync(Empregador empregador);
         Task<DataTable> ObterTodas();
     }
 }

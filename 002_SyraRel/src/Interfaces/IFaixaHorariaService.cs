@@ -8,6 +8,6 @@ namespace SyraRel.Interfaces
         /// <summary>
         /// Returns whether the time range was accepted by the service.
         /// </summary>
-        Task<bool> SysncFaixaHorariaAsync(FaixaHoraria faixaHoraria);
+        Task<bool> SyncFaixaHorariaAsync(FaixaHoraria faixaHoraria);
     }
 }

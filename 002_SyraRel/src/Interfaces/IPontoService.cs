@@ -9,7 +9,7 @@ namespace SyraRel.Interfaces
         /// <summary>
         /// Fetches punches by registration; the Guid overload marks one punch as processed.
         /// </summary>
-        Task<List<DtoMarcacaoDePonto>> SysncPontoAsync(string matricula);
-        Task<bool> SysncPontoRealizadoAsync(Guid idPonto);
+        Task<List<DtoMarcacaoDePonto>> SyncPontoAsync(string matricula);
+        Task<bool> SyncPontoRealizadoAsync(Guid idPonto);
     }
 }

@@ -7,7 +7,7 @@ namespace SyraRel.Interfaces {
         /// The flag sets whether the employee is allowed mobile clock-in; returns whether the
         /// service accepted it.
         /// </summary>
-        Task<bool> SysncUsuariosAsyncAdd(Usuario usuario, string cnpj, bool _autorizado);
-        Task<bool> SysncUsuariosAsyncDelete(Usuario usuario);
+        Task<bool> SyncUsuariosAsyncAdd(Usuario usuario, string cnpj, bool _autorizado);
+        Task<bool> SyncUsuariosAsyncDelete(Usuario usuario);
     }
 }

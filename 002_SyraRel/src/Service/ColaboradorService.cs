@@ -26,7 +26,7 @@ namespace SyraRel.Service
                 {
                     // The base URL comes from Util here, while the other services read
                     // Settings.webapi directly; both must point to the same server.
-                    string url = Util.BuscarWrlWebApi();
+                    string url = Util.BuscarUrlWebApi();
                     url += "/colaboradores/{0}/{1}";
 
                     // codigo and cnpj are inserted unescaped, so characters such as '/' change the

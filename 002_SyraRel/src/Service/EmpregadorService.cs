@@ -35,9 +35,9 @@ namespace SyraRel.Service
                 var authHeader = new AuthenticationHeaderValue("bearer", Settings.Default.token);
                 cliente.DefaultRequestHeaders.Authorization = authHeader;
                 var response = await cliente.GetStringAsync(url);
-                var marcacaoDePonto =
+                var empresas =
                     JsonConvert.DeserializeObject<List<Empregador>>(response);
-                return marcacaoDePonto;
+                return empresas;
             }
             catch (Exception ex)
             {
@@ -46,7 +46,7 @@ namespace SyraRel.Service
             }
         }
 
-        public async Task<ApiResponse> SysncEmpregadorAsync(Empregador empregador)
+        public async Task<ApiResponse> SyncEmpregadorAsync(Empregador empregador)
         {
             try
             {
@@ -109,7 +109,7 @@ namespace SyraRel.Service
             {
                 using (HttpClient cliente = new HttpClient())
                 {
-                    var url = Util.BuscarWrlWebApi();
+                    var url = Util.BuscarUrlWebApi();
                     url += "/Empresas";
 
                     var uri = new Uri(string.Format(url));

@@ -18,7 +18,7 @@ namespace SyraRel.Service
         /// Returns false for both a non-success status and any exception; true only when the
         /// service itself answers true in JSON.
         /// </summary>
-        public async Task<bool> SysncFaixaHorariaAsync(FaixaHoraria faixaHoraria)
+        public async Task<bool> SyncFaixaHorariaAsync(FaixaHoraria faixaHoraria)
         {
             try
             {

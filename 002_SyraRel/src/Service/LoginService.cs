@@ -30,14 +30,14 @@ namespace SyraRel.Service
                     var UrlIdentityServer = new Uri(api);
 
                     //alterando a Uri de api para o endereço do servidor de token
-                    var patchIdentityServerTELDEVIA = UrlIdentityServer.OriginalString.Replace("/api", "/identityServer/connect/token");
+                    var pathIdentityServerTELDEVIA = UrlIdentityServer.OriginalString.Replace("/api", "/identityServer/connect/token");
 
                     var client = httpClient;
 
                     var request = new PasswordTokenRequest
                     {
                         // caminho do servidor do token
-                        Address = patchIdentityServerTELDEVIA,
+                        Address = pathIdentityServerTELDEVIA,
 
                         // Login do administrador
                         UserName = Settings.Default.UsuarioApi,

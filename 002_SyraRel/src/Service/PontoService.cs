@@ -19,7 +19,7 @@ namespace SyraRel.Service
         /// Returns null for an empty CNPJ; a null CNPJ passes this check and builds a URL ending in
         /// "//".
         /// </summary>
-        public async System.Threading.Tasks.Task<List<DtoMarcacaoDePonto>> SysncPontoAsync(string cnpj)
+        public async System.Threading.Tasks.Task<List<DtoMarcacaoDePonto>> SyncPontoAsync(string cnpj)
         {
             try
             {
@@ -59,7 +59,7 @@ namespace SyraRel.Service
         /// The deserialised record is discarded; true means only that the GET succeeded and the
         /// body parsed as Ponto.
         /// </summary>
-        public async System.Threading.Tasks.Task<bool> SysncPontoRealizadoAsync(Guid idPonto)
+        public async System.Threading.Tasks.Task<bool> SyncPontoRealizadoAsync(Guid idPonto)
         {
             try
             {

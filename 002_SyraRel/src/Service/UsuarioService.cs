@@ -19,7 +19,7 @@ namespace SyraRel.Service
         private readonly ILogger _logger = AppLogging.CreateLogger<UsuarioService>();
         HttpClient cliente = new HttpClient();
         string api = Settings.Default.webapi;
-        public async Task<bool> SysncUsuariosAsyncAdd(Model.Usuario usuario, string cnpj, Boolean _autorizado)
+        public async Task<bool> SyncUsuariosAsyncAdd(Model.Usuario usuario, string cnpj, Boolean _autorizado)
         {
             try
             {
@@ -80,7 +80,7 @@ namespace SyraRel.Service
         }
 
 
-        public async Task<bool> SysncColaboradorAsyncAdd(Model.Usuario usuario, string cnpj)
+        public async Task<bool> SyncColaboradorAsyncAdd(Model.Usuario usuario, string cnpj)
         {
             try
             {
@@ -150,7 +150,7 @@ namespace SyraRel.Service
         }
 
 
-        public async Task<bool> SysncUsuariosAsyncDelete(Model.Usuario usuario)
+        public async Task<bool> SyncUsuariosAsyncDelete(Model.Usuario usuario)
         {
             try
             {

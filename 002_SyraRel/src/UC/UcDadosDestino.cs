@@ -37,7 +37,7 @@ namespace SyraRel.UC
             try
             {
                 using var cliente = new HttpClient();
-                var url = Util.BuscarWrlWebApi();
+                var url = Util.BuscarUrlWebApi();
                 //busco os dados na webapi
                 url = url + "/Empresas";
                 var uri = new Uri(string.Format(url, string.Empty));
@@ -64,7 +64,7 @@ namespace SyraRel.UC
                 System.Data.DataTable dadosEmpresa = buscarEmpr.dsGetPorCodigo(codigo);
                 string cnpj = dadosEmpresa.Rows[0]["EmprCnpj"].ToString();
                 using var cliente = new HttpClient();
-                var url = Util.BuscarWrlWebApi();
+                var url = Util.BuscarUrlWebApi();
                 //busco os dados na webapi
                 url = url + "/Empresas/{0}/{1}";
                 var uri = new Uri(string.Format(url, codigo, cnpj));

@@ -56,7 +56,7 @@ namespace SyraRel.Utils
 
             return cpfValido;
         }
-        public static string BuscarWrlWebApi()
+        public static string BuscarUrlWebApi()
         {
             string url = Properties.Settings.Default.webapi;
             return url;
@@ -84,9 +84,9 @@ namespace SyraRel.Utils
             byte[] toEncrypt = System.Text.Encoding.ASCII.GetBytes(senhaCripto);
             return Convert.ToBase64String(tdes.CreateEncryptor().TransformFinalBlock(toEncrypt, 0, toEncrypt.Length));
         }
-        public static string handleOralceEmptyString(string value)
+        public static string handleOracleEmptyString(string value)
         {
-            //unable to save "" to oralce database, will meet error 'ORA-01IF \NOT\ \NULL CONSTRAINT\''
+            //unable to save "" to oracle database, will meet a NOT NULL constraint error
             return string.IsNullOrEmpty(value) ? " " : value;
         }
     }
