@@ -71,7 +71,6 @@ namespace SrvcSyncMobile
 
         public static Boolean VerificaExecSyncMobileTELDEVIA()
         {
-            string processName = Process.GetCurrentProcess().ProcessName;
             Process[] procs = Process.GetProcessesByName("SyraRel");
             // True when at least one process with that name exists.
             if (procs.Length < 1) return false;

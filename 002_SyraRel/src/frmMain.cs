@@ -68,7 +68,6 @@ namespace SyraRel
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            string currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             // The settings file is loaded before logging is configured so that the stored log
             // level is the one passed to AppLogging.Configure, and before CarregaParametros copies
             // the settings into the controls.
@@ -83,7 +82,7 @@ namespace SyraRel
             // loaded from SsvrparConf.txt.
             CarregaConexaoDB();
 
-                lblVersao.Text = lblVersao.Text + string.Format(VersionLabel);
+                lblVersao.Text = lblVersao.Text + VersionLabel;
                 // The thread is created but not started here; it only has to be non-null, because
                 // the timer and the manual button skip their work while evt is null.
                 evt = new Thread(new ThreadStart(RealizarSincronismo));
@@ -225,9 +224,6 @@ namespace SyraRel
             // Interval of 300000.
             TimerSincroniza.Interval = Convert.ToInt32(Properties.Settings.Default.TempoSinc);
 
-            string sx = Properties.Settings.Default.ThreadHabilitada;
-
-            string appConfigPath = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
             // Only the exact string "1" enables the timer; any other value, including null, leaves
             // automatic sync off.
             if (Properties.Settings.Default.ThreadHabilitada == "1")
@@ -364,8 +360,6 @@ namespace SyraRel
 
                 Controller.EmpregadorController empregadorController = new Controller.EmpregadorController();
                 Controller.UsuarioController usuarioController = new Controller.UsuarioController();
-                Controller.PontoController pontoController = new Controller.PontoController();
-                Controller.DispositivoController dispositivoController = new Controller.DispositivoController();
 
                 //Sincroniza empregador primeiro pelo CNPJ
                 var empresas = empregadorController.GetAll();
@@ -453,7 +447,6 @@ namespace SyraRel
                 }
 
                 Controller.EmpregadorController empregadorController = new Controller.EmpregadorController();
-                Controller.UsuarioController usuarioController = new Controller.UsuarioController();
                 Controller.PontoController pontoController = new Controller.PontoController();
                 Controller.DispositivoController dispositivoController = new Controller.DispositivoController();
 
@@ -793,8 +786,7 @@ namespace SyraRel
             {
                 try
                 {
-                    DateTime data = org.valravia.suricato.servicoSuricato.FabricaCon.RepositorioUtil.ObterDataServidor();
-                    Convert.ToDateTime(data);
+                    org.valravia.suricato.servicoSuricato.FabricaCon.RepositorioUtil.ObterDataServidor();
                     _logger.LogDebug("Comunicação com Banco de Dados OK");
                     return true;
                 }
@@ -851,8 +843,6 @@ namespace SyraRel
             _logger.LogDebug("Iniciando sincronismo {DataHora}", DateTime.Now);
 
             Controller.EmpregadorController empregadorController = new Controller.EmpregadorController();
-            Controller.UsuarioController usuarioController = new Controller.UsuarioController();
-            Controller.PontoController pontoController = new Controller.PontoController();
 
             var empresas = empregadorController.GetAll();
             _logger.LogDebug("Recuperando empregador");

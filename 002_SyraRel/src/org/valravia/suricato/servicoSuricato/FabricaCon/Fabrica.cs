@@ -17,7 +17,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
         */
         public static String getConexao()
         {
-            DataTable dt = new DataTable();
             // Any value other than "0" takes the Oracle branch, including an empty or unset
             // setting.
             String tipoBanco = SyraRel.Properties.Settings.Default.TipoDeBanco;
@@ -38,13 +37,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
                 constring = builder.ToString();
             }
             else {//Oracle
-                StringBuilder builder = new StringBuilder();
-                builder.Append("Data Source=");
-                builder.Append(SyraRel.Properties.Settings.Default.IpConexao);
-                builder.Append(";User ID=");
-                builder.Append(SyraRel.Properties.Settings.Default.User);
-                builder.Append(";PASSWORD=");
-                builder.Append(SyraRel.Properties.Settings.Default.Pass);
                 // Oracle gets a full connect descriptor built from host, port and service name, so
                 // no tnsnames entry is needed. Database is used as the service name here, but as
                 // the catalog for SQL Server.

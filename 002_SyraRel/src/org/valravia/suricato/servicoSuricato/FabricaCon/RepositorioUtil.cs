@@ -12,8 +12,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
         {
             try
             {             
-                StringBuilder sql = new StringBuilder();
-                
                 String providerName = Fabrica.obterProvider();
                 String sqlData = "";
 
@@ -28,7 +26,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
                 // application configuration.
                 DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
                 using IDbConnection dbConnection = dbFactory.CreateConnection();
-                DbDataAdapter dda = dbFactory.CreateDataAdapter();
 
                 dbConnection.ConnectionString = Fabrica.getConexao();
                 dbConnection.Open();
@@ -56,8 +53,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
 
         public static string ObterHoraServidor()
         {
-            StringBuilder sql = new StringBuilder();
-
             String providerName = Fabrica.obterProvider();
             String sqlData = "";
 
@@ -72,7 +67,6 @@ namespace org.valravia.suricato.servicoSuricato.FabricaCon
 
             DbProviderFactory dbFactory = DbProviderFactories.GetFactory(providerName);
             using IDbConnection dbConnection = dbFactory.CreateConnection();
-            DbDataAdapter dda = dbFactory.CreateDataAdapter();
 
             dbConnection.ConnectionString = Fabrica.getConexao();
             dbConnection.Open();
