@@ -62,8 +62,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string x = ex.Message.ToString();
-                Console.WriteLine(x);
+                Console.WriteLine(ex.Message);
             }
             finally
             {

@@ -63,8 +63,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string x = ex.Message.ToString();
-                Console.WriteLine(x);
+                Console.WriteLine(ex.Message);
             }
             finally
             {

@@ -81,7 +81,7 @@ namespace SyraRel.DAO
 
                     // With no rows the list is empty and indexing throws. The catch below then
                     // logs the error and returns null.
-                    return dispositivosSuricato[0] ?? null;
+                    return dispositivosSuricato[0];
                 }
 
                 return null;

@@ -104,8 +104,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string err = ex.Message.ToString();
-                Console.WriteLine(err);
+                Console.WriteLine(ex.Message);
             }
             finally
             {
@@ -121,8 +120,7 @@ namespace SyraRel.DAO
         /// </summary>
         public DataTable ListarEmpresas()
         {
-            DataTable dtb = null;
-            dtb = new DataTable();
+            DataTable dtb = new DataTable();
             StringBuilder stb = new StringBuilder();
 
             stb.Append("select * from suricato.TbEmpre");
@@ -150,8 +148,7 @@ namespace SyraRel.DAO
         /// </summary>
         public DataTable ListarEmpresaPorCnpj(string cnpj)
         {
-            DataTable dtb = null;
-            dtb = new DataTable();
+            DataTable dtb = new DataTable();
             StringBuilder stb = new StringBuilder();
             bool sqlServer = Settings.Default.TipoDeBanco == "0";
 
@@ -189,8 +186,7 @@ namespace SyraRel.DAO
         /// </summary>
         public DataTable ListarEmpresaPorCodigo(int codigo)
         {
-            DataTable dtb = null;
-            dtb = new DataTable();
+            DataTable dtb = new DataTable();
             StringBuilder stb = new StringBuilder();
 
             stb.Append("select * from suricato.TbEmpre");

@@ -112,7 +112,7 @@ namespace SyraRel.DAO
                     }
                     catch (Exception ex)
                     {
-                        string err = ex.Message.ToString();
+                        string err = ex.Message;
                         _logger.LogError(ex, "Erro: {Erro} {InnerException}", err, ex.InnerException);
                         Debug.WriteLine(err);
                     }
@@ -120,8 +120,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string err = ex.Message.ToString();
-                Console.WriteLine(err);
+                Console.WriteLine(ex.Message);
                 return false;
             }
             return true;
@@ -207,7 +206,6 @@ namespace SyraRel.DAO
                 // Oracle text runs with no parameters bound.
                 if (tipoDatabase == "1")
                 {
-                    DateTime Data = Convert.ToDateTime(DtHora.ToString("yyyy-MM-dd HH:mm:ss"));
                     // Bare names, without the colon, are used for the : placeholders of the Oracle
                     // text.
                     AddParameterWithValue(comm, "codiemp", codiemp);
@@ -417,7 +415,6 @@ namespace SyraRel.DAO
                 // the method then returns false.
                 foreach (var ponto in listPontos)
                 {
-                    CultureInfo culture = new CultureInfo("en-US", true);
                     SqlCommand comm = new SqlCommand(comandoTexto, conn);
                     comm.Parameters.AddWithValue("@CODIEMPR", CODIEMPR);
                     comm.Parameters.AddWithValue("@TIPOCOLA", 0);
@@ -442,7 +439,6 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string aux = ex.ToString();
                 Console.WriteLine(ex);
                 salvo = false;
             }

@@ -97,7 +97,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
+                string msg = ex.Message;
                 Console.WriteLine(msg);
                 // Only the message is kept in the rethrown exception; the original type and stack
                 // trace are lost.
@@ -160,15 +160,13 @@ namespace SyraRel.DAO
                     Usuario.NomePess = reader["NomePess"].ToString();
                     Usuario.PontoMobile = reader["PontoMobile"].ToString();
                     data.Add(Usuario);
-                    Usuario = null;
                 }
                 // Callers get a list that may be empty on success, and null when any error occurs.
                 return data;
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
-                Console.WriteLine(msg);
+                Console.WriteLine(ex.Message);
             }
             finally
             {
@@ -240,7 +238,7 @@ namespace SyraRel.DAO
                 AddParameterWithValue(comando, "PONTOMOBILE", tipoBanco == "0" ? pessoaMobile.PONTOMOBILE : Util.handleOracleEmptyString(pessoaMobile.PONTOMOBILE));
 
 
-                int linhasAfetadas = comando.ExecuteNonQuery();
+                comando.ExecuteNonQuery();
 
                 // True is returned whatever the affected row count is; every failure surfaces as
                 // an exception instead.
@@ -248,8 +246,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
-                Console.WriteLine(msg);
+                Console.WriteLine(ex.Message);
                 throw new Exception(ex.ToString());
             }
             finally
@@ -329,13 +326,12 @@ namespace SyraRel.DAO
                 int linhasAfetadas = comando.ExecuteNonQuery();
 
                 // True means exactly one row changed. Zero or several matches give false.
-                return linhasAfetadas == 1 ? true : false;
+                return linhasAfetadas == 1;
 
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
-                Console.WriteLine(msg);
+                Console.WriteLine(ex.Message);
             }
             finally
             {
@@ -378,7 +374,7 @@ namespace SyraRel.DAO
                 connection.Open();
                 comando.CommandType = System.Data.CommandType.Text;
 
-                int linhasAfetadas = comando.ExecuteNonQuery();
+                comando.ExecuteNonQuery();
             }
             catch (SqlException ex)
             {
@@ -409,9 +405,7 @@ namespace SyraRel.DAO
         /// <returns>Lista de usuarios</returns>
         public System.Data.DataTable ListarColaboradoresParaMigrar(string cnpj)
         {
-            var query = new StringBuilder();
-            DataTable dataTable = null;
-            dataTable = new DataTable();
+            DataTable dataTable = new DataTable();
 
 
             var cmdstr = new StringBuilder();
@@ -422,9 +416,7 @@ namespace SyraRel.DAO
             var SQL = @"SELECT   C.IDCOLAB, C.DataAdmi , P.IDPESSOA IDPESSOAMOBIL, C.NumeCpf, C.NumePis, C.SITUAFAS, P.NOMEPESS, C.CODIMATR, E.EMPRCNPJ EMPREGADOR, F.MAILCOME, S.DESCTIPOSITU, AC.PONTOMOBILE, 0 AS APPSYNC, C.TIPOCOLA, AC.FAIXHORAACES   FROM suricato.TBCOLAB C   INNER JOIN suricato.TBPESSOA P ON C.IDPESSOA = P.IDPESSOA   INNER JOIN suricato.TBFICHACOMPL F ON C.IDCOLAB = F.IDCOLAB   INNER JOIN suricato.TBSITUA S1 ON S1.CODISITU = C.SITUAFAS   INNER JOIN suricato.TBTIPOSITUA S ON S.TIPOSITU = S1.TIPOSITU   INNER JOIN suricato.TBACESSCOLAB AC ON C.IDCOLAB = AC.IDCOLAB   INNER JOIN suricato.TBEMPRE E ON E.CODIEMPR = C.CODIEMPR   WHERE E.EMPRCNPJ = {0}   AND F.MAILCOME IS NOT NULL   AND AC.PONTOMOBILE = 'S'   AND S1.CODISITU <> 7";
 
             SQL = string.Format(SQL, tipoBanco == "0" ? "@EMPRCNPJ" : ":EMPRCNPJ");
-            query.Append(SQL);
-
-            cmdstr.Append(query);
+            cmdstr.Append(SQL);
 
             var provider = Fabrica.obterProvider();
             DbProviderFactory factory = DbProviderFactories.GetFactory(provider);
@@ -461,8 +453,7 @@ namespace SyraRel.DAO
         /// </summary>
         public System.Data.DataTable ListarColaboradoresSincronizados()
         {
-            DataTable dataTable = null;
-            dataTable = new DataTable();
+            DataTable dataTable = new DataTable();
 
             var qry = new StringBuilder();
             var sql = "select IdPessoaMobil, IdColab , SituAfas, NomePess, CodiMatr, Empregador, MailCome, DescTipoSitu, PontoMobile, AppSync, TipoCola from suricato.TbPessoaMobil";
@@ -486,8 +477,7 @@ namespace SyraRel.DAO
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
-                Console.WriteLine(msg);
+                Console.WriteLine(ex.Message);
             }
             finally
             {

@@ -112,7 +112,7 @@ namespace SyraRel.Service
                     var url = Util.BuscarUrlWebApi();
                     url += "/Empresas";
 
-                    var uri = new Uri(string.Format(url));
+                    var uri = new Uri(url);
 
                     var authHeader = new AuthenticationHeaderValue("bearer", Settings.Default.token);
 

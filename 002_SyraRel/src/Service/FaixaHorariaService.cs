@@ -23,7 +23,6 @@ namespace SyraRel.Service
             try
             {
                 string _url = api + "/MobileSolicitacaoDeAbonoes";
-                Uri uri = new Uri(string.Format(_url));
 
                 string data = JsonConvert.SerializeObject(faixaHoraria);
                 StringContent content = new StringContent(data, Encoding.UTF8, "application/json");

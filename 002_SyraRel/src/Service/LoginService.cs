@@ -32,8 +32,6 @@ namespace SyraRel.Service
                     //alterando a Uri de api para o endereço do servidor de token
                     var pathIdentityServerTELDEVIA = UrlIdentityServer.OriginalString.Replace("/api", "/identityServer/connect/token");
 
-                    var client = httpClient;
-
                     var request = new PasswordTokenRequest
                     {
                         // caminho do servidor do token
@@ -50,7 +48,7 @@ namespace SyraRel.Service
                         Scope = "api1"
                     };
 
-                    var tokenResponse = await client.RequestPasswordTokenAsync(request);
+                    var tokenResponse = await httpClient.RequestPasswordTokenAsync(request);
                     // On an error response the previously stored token is kept unchanged.
                     if (tokenResponse.IsError)
                         return false;
@@ -74,7 +72,7 @@ namespace SyraRel.Service
         internal async Task<bool> Login() //método para autenticação e obtenção do token 
         {
             string token = await ObterToken();
-            return token.Equals("") ? false : true;
+            return !token.Equals("");
         }
 
 
@@ -93,7 +91,7 @@ namespace SyraRel.Service
 
             using (HttpClient client = new HttpClient())
             {
-                Uri uri = new Uri(string.Format(url));
+                Uri uri = new Uri(url);
                 string data = JsonConvert.SerializeObject(userInfo);
                 StringContent content = new StringContent(data, Encoding.UTF8, "application/json");
 

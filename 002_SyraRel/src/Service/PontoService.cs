@@ -29,7 +29,7 @@ namespace SyraRel.Service
                     // now 2024-03-15 10:00 gives 2024-03-05 and 2024-03-16. The first date is
                     // URL-encoded, the second is not; the trailing 0 is sent as a literal segment.
                     string url = api + $"/MobileMarcacaoPontoes/{cnpj}" + $"/{HttpUtility.UrlEncode(DateTime.Now.AddDays(-10).ToUniversalTime().ToString("yyyy-MM-dd"))}" + $"/{DateTime.Now.AddDays(1).ToUniversalTime().ToString("yyyy-MM-dd")}" + $"/0";
-                    Uri uri = new Uri(string.Format(url));
+                    Uri uri = new Uri(url);
 
                     AuthenticationHeaderValue authHeader = new AuthenticationHeaderValue("bearer", Properties.Settings.Default.token);
                     cliente.DefaultRequestHeaders.Authorization = authHeader;

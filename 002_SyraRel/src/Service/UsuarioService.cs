@@ -140,9 +140,7 @@ namespace SyraRel.Service
             TripleDESCryptoServiceProvider TDES = new TripleDESCryptoServiceProvider();
             MD5CryptoServiceProvider MD5 = new MD5CryptoServiceProvider();
             byte[] key, buffer;
-            string Chave = chave;
-            key = MD5.ComputeHash(Encoding.ASCII.GetBytes(Chave));
-            MD5 = null;
+            key = MD5.ComputeHash(Encoding.ASCII.GetBytes(chave));
             TDES.Key = key;
             TDES.Mode = CipherMode.ECB;
             buffer = Encoding.ASCII.GetBytes(senhaCripto);

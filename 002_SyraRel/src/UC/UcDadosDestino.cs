@@ -40,7 +40,7 @@ namespace SyraRel.UC
                 var url = Util.BuscarUrlWebApi();
                 //busco os dados na webapi
                 url = url + "/Empresas";
-                var uri = new Uri(string.Format(url, string.Empty));
+                var uri = new Uri(url);
                 AuthenticationHeaderValue _authHead;
                 _authHead = new AuthenticationHeaderValue("bearer", Properties.Settings.Default.token);
                 cliente.DefaultRequestHeaders.Authorization = _authHead;

@@ -21,8 +21,6 @@ namespace SyraRel.Utils
             if (cpf.Length != 11 || !cpf.All(c => c >= '0' && c <= '9'))
                 return false;
 
-            bool cpfValido = false;
-
             int[] multi1 = new int[9] { 10, 9, 8, 7, 6, 5, 4, 3, 2 };
             int[] multi2 = new int[10] { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
 
@@ -52,9 +50,7 @@ namespace SyraRel.Utils
 
             digito = digito + resto;
 
-            cpfValido = cpf.EndsWith(digito);
-
-            return cpfValido;
+            return cpf.EndsWith(digito);
         }
         public static string BuscarUrlWebApi()
         {
@@ -63,9 +59,7 @@ namespace SyraRel.Utils
         }
         public static int ConvertMinutosEmMilisegundos(int valor)
         {
-            int conversao = 0;
-            conversao = valor * 60000;
-            return conversao;
+            return valor * 60000;
         }
         public static string criptografaSenha(string senhaCripto)
         {
@@ -76,9 +70,7 @@ namespace SyraRel.Utils
             TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             byte[] key;
-            string passphrase = chave;
-            key = md5.ComputeHash(Encoding.ASCII.GetBytes(passphrase));
-            md5 = null;
+            key = md5.ComputeHash(Encoding.ASCII.GetBytes(chave));
             tdes.Key = key;
             tdes.Mode = CipherMode.ECB; //ECB mode 
             byte[] toEncrypt = System.Text.Encoding.ASCII.GetBytes(senhaCripto);
